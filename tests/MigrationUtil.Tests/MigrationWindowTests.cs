@@ -18,6 +18,7 @@ namespace MigrationUtil.Tests
     {
         readonly string temp = Path.Combine(Path.GetTempPath(), "migrationutil-" + Guid.NewGuid().ToString("N"));
         readonly string source;
+        readonly string dataHome;
         readonly string commonRoot = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "MDinTouch");
         readonly string probedRoot = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\MdinTouch";
         readonly string common;
@@ -27,9 +28,10 @@ namespace MigrationUtil.Tests
         public MigrationWindowTests()
         {
             source = Path.Combine(temp, "source");
+            dataHome = Path.Combine(temp, "local");
             common = Path.Combine(commonRoot, "TouchType5");
-            local = Path.Combine(temp, "local", "MDinTouch", "TouchType5");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(temp, "local"));
+            local = Path.Combine(dataHome, "MDinTouch", "TouchType5");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             form = new MigrationUtil();
         }
 
@@ -56,7 +58,7 @@ namespace MigrationUtil.Tests
             Assert.Equal(install, Find<TextBox>("txtTouchTpe3Path").Text);
             Assert.Equal(@"\TouchType3.exe", Find<TextBox>("txtProgramName").Text);
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\MDinTouch\TouchType5", Find<TextBox>("txtMigrationCommonDestinationPath").Text);
-            Assert.Equal(Path.Combine(temp, "local") + @"\MDinTouch\TouchType5", Find<TextBox>("txtMigrationLocalDestinationPath").Text);
+            Assert.Equal(dataHome + @"\MDinTouch\TouchType5", Find<TextBox>("txtMigrationLocalDestinationPath").Text);
         }
 
         [Fact]
