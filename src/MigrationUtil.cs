@@ -215,7 +215,7 @@ namespace MigrationUtil
             {
                 Directory.CreateDirectory(destinationDirectory.FullName);
             }
-            if (Directory.Exists(sourceDirectory.ToString()))
+            if (Directory.Exists(sourceDirectory.FullName))
             {
                 // Copy each file into its new directory.
                 foreach (FileInfo fi in sourceDirectory.GetFiles())
