@@ -164,7 +164,7 @@ namespace MigrationUtil
             }
             else if (File.Exists(txtTouchTpe3Path.Text + @"\TouchType 2.exe"))
             {
-                txtProgramName.Text = @"\TouchType2.exe";
+                txtProgramName.Text = @"\TouchType 2.exe";
                 Reports = Directory.GetFiles(txtTouchTpe3Path.Text + @"\Reports");
                 if (Reports.Count() > 0)
                 {

@@ -104,7 +104,7 @@ namespace MigrationUtil.Tests
 
         [Theory]
         [InlineData("TouchType2", "TouchType2.exe", @"\TouchType2.exe")]
-        [InlineData("source", "TouchType 2.exe", @"\TouchType2.exe")]
+        [InlineData("source", "TouchType 2.exe", @"\TouchType 2.exe")]
         [InlineData("source", "Touch Type3.exe", @"\Touch Type3.exe")]
         public void Migrate_accepts_the_other_program_names(string folder, string program, string name)
         {
