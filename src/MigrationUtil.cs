@@ -267,7 +267,7 @@ namespace MigrationUtil
             }
             else
             {
-                return PathFileName.ToString();
+                return PathFileName;
             }
         }
 
