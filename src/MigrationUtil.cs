@@ -116,15 +116,15 @@ namespace MigrationUtil
 
             // The button is shown once a folder is found, even if the checks below then fail.
             btnMigration.Visible = true;
-            // Runs whenever the path holds none of the version-3 folder spellings or the name box
+            // Runs whenever the path holds one of the version-3 folder spellings or the name box
             // is blank, so "\TouchType3.exe" is the default unless a custom name was typed for a
             // non-3 folder.
             if (!(!string.IsNullOrWhiteSpace(txtProgramName.Text) && !txtTouchTpe3Path.Text.Contains("TouchType3") && !txtTouchTpe3Path.Text.Contains("TouchType 3") && !txtTouchTpe3Path.Text.Contains("Touch Type 3")))
             {
                 txtProgramName.Text = @"\TouchType3.exe";
             }
-            // Checked after the version-3 rule, so for a version-2 folder or a blank name this
-            // overrides it; a blank box therefore always ends as "\TouchType2.exe".
+            // Checked after the version-3 rule, which has already filled a blank box, so only a
+            // version-2 folder overrides it with "\TouchType2.exe".
             if (!(!string.IsNullOrWhiteSpace(txtProgramName.Text) && !txtTouchTpe3Path.Text.Contains("TouchType2") && !txtTouchTpe3Path.Text.Contains("TouchType 2") && !txtTouchTpe3Path.Text.Contains("Touch Type 2")))
             {
                 txtProgramName.Text = @"\TouchType2.exe";
